@@ -1,0 +1,11 @@
+using System;
+
+namespace ManagementBase.Data
+{
+    [Serializable]
+    public class Betrieb
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ManagementBase.Data
+{
+    public class TierDokumentationBase : DokumentationBase
+    {
+        public int TierId { get; set; }
+    }
+}
