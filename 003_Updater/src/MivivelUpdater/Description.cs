@@ -1,4 +1,5 @@
 namespace Updater.MivivelUpdater {
+    using Updater = global::Updater;
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System;

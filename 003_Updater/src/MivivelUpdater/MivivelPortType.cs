@@ -1,4 +1,5 @@
 namespace Updater.MivivelUpdater {
+    using Updater = global::Updater;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="urn:Mivivel", ConfigurationName="MivivelUpdater.MivivelPortType")]

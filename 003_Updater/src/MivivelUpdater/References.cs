@@ -1,4 +1,5 @@
 namespace Updater.MivivelUpdater {
+    using Updater = global::Updater;
     using System.Xml.Serialization;
     using System.Diagnostics;
     using System.ServiceModel;
@@ -77,14 +78,7 @@ namespace Updater.MivivelUpdater {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17929")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.SoapTypeAttribute(Namespace="Mivivel")]
-    public class Produkt : object, System.ComponentModel.INotifyPropertyChanged {
-        
-        private string produktnummerField;
+    public partial class Produkt : object, System.ComponentModel.INotifyPropertyChanged {
         
         private string produkt_nameField;
         
@@ -93,8 +87,6 @@ namespace Updater.MivivelUpdater {
         private string produktbildfileField;
         
         private string filenameField;
-        
-        private string filesizeField;
         
         private string pathField;
         
@@ -111,21 +103,6 @@ namespace Updater.MivivelUpdater {
         private string versionField;
         
         private string produktnummer_legacyField;
-        
-        private string fehlermeldungField;
-        
-        private string fehlercodeField;
-        
-        /// <remarks/>
-        public string Produktnummer {
-            get {
-                return this.produktnummerField;
-            }
-            set {
-                this.produktnummerField = value;
-                this.RaisePropertyChanged("Produktnummer");
-            }
-        }
         
         /// <remarks/>
         public string Produkt_name {
@@ -168,17 +145,6 @@ namespace Updater.MivivelUpdater {
             set {
                 this.filenameField = value;
                 this.RaisePropertyChanged("Filename");
-            }
-        }
-        
-        /// <remarks/>
-        public string Filesize {
-            get {
-                return this.filesizeField;
-            }
-            set {
-                this.filesizeField = value;
-                this.RaisePropertyChanged("Filesize");
             }
         }
         
@@ -270,47 +236,9 @@ namespace Updater.MivivelUpdater {
             }
         }
         
-        /// <remarks/>
-        public string Fehlermeldung {
-            get {
-                return this.fehlermeldungField;
-            }
-            set {
-                this.fehlermeldungField = value;
-                this.RaisePropertyChanged("Fehlermeldung");
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.SoapElementAttribute(DataType="integer")]
-        public string Fehlercode {
-            get {
-                return this.fehlercodeField;
-            }
-            set {
-                this.fehlercodeField = value;
-                this.RaisePropertyChanged("Fehlercode");
-            }
-        }
-        
-        /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        /// <remarks/>
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17929")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.SoapTypeAttribute(Namespace="Mivivel")]
-    public class News : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class News : object, System.ComponentModel.INotifyPropertyChanged {
         
         private string _idField;
         
@@ -404,16 +332,6 @@ namespace Updater.MivivelUpdater {
             }
         }
         
-        /// <remarks/>
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        /// <remarks/>
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
