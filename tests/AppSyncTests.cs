@@ -46,6 +46,12 @@ namespace Tests
         class Program : CasAppSync
         {
             public static int PairingClientTimeout(string channel) { return CreateForPairing(channel).Timeout; }
+
+            // The calling program's own mapping of content ids to its documentation types.
+            public static void DokumentationToWindow(IntPtr hWnd)
+            {
+                Data2PcProg(hWnd, DownloadDokumentation(contentId => contentId == "Behandlung" ? typeof(Behandlung) : null));
+            }
         }
 
         // The phone's side of a pairing: request and commit the TAN shown on the desktop.

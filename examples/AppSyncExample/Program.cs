@@ -7,8 +7,9 @@ using ManagementBase.Data;
 using Newtonsoft.Json;
 
 // Does the Windows program's part against a running dispatcher (the stand-in in stubs/Dispatcher), and plays
-// the phone through DispatcherClient. Usage: AppSyncExample.exe <dispatcher url> <file to upload> [download folder]
-class Program
+// the phone through DispatcherClient. Window messages go to the window stand-in in stubs/win32, which prints them.
+// Usage: AppSyncExample.exe <dispatcher url> <file to upload> [download folder]
+class Program : CasAppSync
 {
     const string Channel = "example";
 
@@ -43,6 +44,12 @@ class Program
 
         Console.WriteLine("QueryDataQueue: {0} {1}", CasAppSync.QueryDataQueue("*", out err), err);
         Console.WriteLine("DownloadFiles: {0} {1}", CasAppSync.DownloadFiles(folder, 7, out err), err);
+        foreach (string qei in Directory.GetFiles(folder, "*.qei"))
+            Console.WriteLine("{0}:{1}{2}", qei, Environment.NewLine, File.ReadAllText(qei));
+
+        // The program's own mapping of content ids to types hands the documentation to its window.
+        Data2PcProg(new IntPtr(1), DownloadDokumentation(contentId => contentId == "TierDokumentationBase" ? typeof(TierDokumentationBase) : null));
+
         foreach (var element in toDesktop.ReceiveDataQueue())
             Console.WriteLine("SetStatusDownloaded {0}: {1}", element.ChecksumMD5, CasAppSync.SetStatusDownloaded(element.ContentId, element.ChecksumMD5));
         Console.WriteLine("QueryDataQueue: {0} {1}", CasAppSync.QueryDataQueue("*", out err), err);
