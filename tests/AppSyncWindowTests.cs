@@ -44,14 +44,15 @@ namespace Tests
         }
 
         [Fact]
-        public void FailedRequestTanTellsTheWindow()
+        public void FailedPairingCallsTellTheWindow()
         {
             CasAppSync.setUrl("http://127.0.0.1:1/none");
-            int tan = -1;
-            var lines = WindowReceives(() => tan = CasAppSync.RequestTAN(Window, "4711", Channel));
+            int tan = -1, status = 0;
+            var lines = WindowReceives(() => { tan = CasAppSync.RequestTAN(Window, "4711", Channel); status = CasAppSync.GetPairingStatus(); });
             Assert.Equal(0, tan);
-            Assert.Single(lines);
-            Assert.StartsWith("1070 null \"Fehler: ", lines[0]);
+            Assert.Equal(-1, status);
+            Assert.Equal(2, lines.Length);
+            Assert.All(lines, line => Assert.StartsWith("1070 null \"Fehler: ", line));
         }
 
         [Fact]

@@ -83,7 +83,6 @@ namespace Tests
         {
             var label = new Label();
             var picker = new ZeitEingabeControl(label, new Form(), 7260);
-            picker.SetzeTitel("Dauer");
             Raise(picker, "btnOK", "OnClick");
             Assert.Equal("02:01", label.Text);
         }

@@ -39,6 +39,7 @@ namespace Dispatcher
 
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _basePath;
+        private readonly object _state = new object();
         private readonly Random _random = new Random();
         private readonly Dictionary<int, PairingState> _pairings = new Dictionary<int, PairingState>();
         private readonly Dictionary<Guid, string> _passwords = new Dictionary<Guid, string>();
@@ -78,7 +79,8 @@ namespace Dispatcher
                 HttpListenerContext context;
                 try { context = _listener.GetContext(); }
                 catch (Exception) { return; }
-                Handle(context);
+                // A thread per request: a body that never comes (its upload aborted) holds up no other request.
+                ThreadPool.QueueUserWorkItem(_ => Handle(context));
             }
         }
 
@@ -92,7 +94,9 @@ namespace Dispatcher
                 string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
                 string[] path = request.Url.AbsolutePath.Substring(_basePath.Length).Trim('/').Split('/')
                     .Select(Uri.UnescapeDataString).ToArray();
-                object result = path[0] == "pairing" ? Pairing(request, path, body) : Content(request, path, body);
+                object result;
+                lock (_state)
+                    result = path[0] == "pairing" ? PairingCall(request, path, body) : ContentCall(request, path, body);
                 answer = result == null ? "" : JsonConvert.SerializeObject(result);
             }
             catch (Refused e)
@@ -113,7 +117,7 @@ namespace Dispatcher
         }
 
         #region Pairing (the pairing credentials are not checked)
-        private object Pairing(HttpListenerRequest request, string[] path, string body)
+        private object PairingCall(HttpListenerRequest request, string[] path, string body)
         {
             string channel = request.Headers["X-Channel"] ?? "";
             if (path.Length == 2 && path[1] == "device")
@@ -184,7 +188,7 @@ namespace Dispatcher
         #endregion
 
         #region Content (only for a paired device with its password)
-        private object Content(HttpListenerRequest request, string[] path, string body)
+        private object ContentCall(HttpListenerRequest request, string[] path, string body)
         {
             if (path[0] != "content")
                 throw new Refused(HttpStatusCode.NotFound, "Unknown call.");
