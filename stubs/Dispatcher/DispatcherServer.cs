@@ -142,10 +142,13 @@ namespace Dispatcher
             switch (path[2])
             {
                 case "request":
-                    if (asInitiator) state.Status.PairedByInitiator = true;
-                    else state.Status.PairedByInitiand = true;
-                    if (!asInitiator)
+                    if (asInitiator)
+                        state.Status.PairedByInitiator = true;
+                    else
+                    {
+                        state.Status.PairedByInitiand = true;
                         _passwords[state.Pairing.InitiandId] = state.Pairing.Password;
+                    }
                     return new Pairing
                     {
                         InitiatorId = state.Pairing.InitiatorId,
