@@ -223,8 +223,15 @@ namespace Tests
             Assert.Contains("401", err);
             string file = Path.GetTempFileName();
             File.WriteAllText(file, "x");
-            Assert.Equal(0, CasAppSync.UploadFile("Auftrag", file, out err));
+            Assert.Equal(-1, CasAppSync.UploadFile("Auftrag", file, out err));
             Assert.StartsWith("UploadFile: ", err);
+            // A failed async upload reports its error once done, not 0 (still running).
+            Assert.Equal(0, CasAppSync.UploadFileAsync("Auftrag", file, out err));
+            int status;
+            for (int i = 0; (status = CasAppSync.GetAsyncUploadStatus(false, out err)) == 0 && i < 200; i++) Thread.Sleep(50);
+            Assert.Equal(-1, status);
+            Assert.StartsWith("UploadFileAsync*: ", err);
+            Assert.Equal(-1, CasAppSync.GetAsyncUploadStatus(true, out err));
         }
     }
 }

@@ -845,7 +845,7 @@ namespace Cas.AppSync
 			catch (Exception e)
 			{
 				errorText = e.ToString();
-				return 0;
+				return -1;
 			}
 		}
 
@@ -1037,9 +1037,8 @@ namespace Cas.AppSync
 
 		private static long saveFile(string fileName, string data)
 		{
-			var sw = new StreamWriter(fileName);
-			sw.Write(data);
-			sw.Close();
+			using (var sw = new StreamWriter(fileName))
+				sw.Write(data);
 
 			var info = new FileInfo(fileName);
 			return info.Length;
