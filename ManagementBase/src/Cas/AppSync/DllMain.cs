@@ -41,7 +41,7 @@ namespace Cas.AppSync
 	    public const uint WM_ARRAY_ELEMENT = WM_KEY_VALUE + 1;
 		#endregion
 
-		#region private Memberv
+		#region private Member
 		private static Pairing pairing;
 		private static DispatcherClient pairingClient;
 		private static int pairingTan;
@@ -50,10 +50,10 @@ namespace Cas.AppSync
 
 		private static Thread _uploadThread = null;
 		private static UploadWorker _uploadWorker = null;
-		private static int _timoutInMilliseconds = 0;
+		private static int _timeoutInMilliseconds = 0;
 		#endregion
 
-		private enum TimoutContext
+		private enum TimeoutContext
 		{
 			tcPairing = 1,
 			tcContentDesktop = 2,
@@ -112,7 +112,7 @@ namespace Cas.AppSync
 		/// <param name="milliseconds">Gewünschter Timeoutwert in ms, 0 = ignorieren, sonst Übernahme.</param>
 		public static void SetNetworkTimeout(int milliseconds)
 		{
-			_timoutInMilliseconds = milliseconds;
+			_timeoutInMilliseconds = milliseconds;
 		}
 		#endregion
 
@@ -242,12 +242,12 @@ namespace Cas.AppSync
 		public static void InitDll([MarshalAs(UnmanagedType.LPWStr)] string connectstr)
 		{
 			var domain = AppDomain.CurrentDomain;
-			domain.AssemblyResolve += LoadFromSameFoldere;
+			domain.AssemblyResolve += LoadFromSameFolder;
 
 			Massive.ConnectConfiguration.ConnectionString = connectstr;
 		}
 
-		private static Assembly LoadFromSameFoldere(object sender, ResolveEventArgs args)
+		private static Assembly LoadFromSameFolder(object sender, ResolveEventArgs args)
 		{
 			string folderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string assemblyPath = Path.Combine(folderPath, new AssemblyName(args.Name).Name + ".dll");
@@ -300,7 +300,7 @@ namespace Cas.AppSync
 				// channel
 				channel);
 
-			setTimeout(client, TimoutContext.tcPairing);
+			setTimeout(client, TimeoutContext.tcPairing);
 			return client;
 		}
 
@@ -316,7 +316,7 @@ namespace Cas.AppSync
 				// receiver id
 				DeviceIdDesktop);
 
-			setTimeout(client, TimoutContext.tcContentDesktop);
+			setTimeout(client, TimeoutContext.tcContentDesktop);
 			return client;
 		}
 
@@ -332,24 +332,24 @@ namespace Cas.AppSync
 				// receiver id
 				DeviceIdMobil);
 
-			setTimeout(client, TimoutContext.tcContentMobile);
+			setTimeout(client, TimeoutContext.tcContentMobile);
 			return client;
 		}
 
-		private static void setTimeout(DispatcherClient client, TimoutContext context)
+		private static void setTimeout(DispatcherClient client, TimeoutContext context)
 		{
 			switch (context)
 			{
-				case TimoutContext.tcPairing:
+				case TimeoutContext.tcPairing:
 					break;
-				case TimoutContext.tcContentDesktop:
+				case TimeoutContext.tcContentDesktop:
 					break;
-				case TimoutContext.tcContentMobile:
+				case TimeoutContext.tcContentMobile:
 					break;
 			}
 
-			if (client != null && _timoutInMilliseconds > 0)
-				client.Timeout = _timoutInMilliseconds;
+			if (client != null && _timeoutInMilliseconds > 0)
+				client.Timeout = _timeoutInMilliseconds;
 		}
 
 		public class DokumentationMd5
@@ -422,7 +422,7 @@ namespace Cas.AppSync
 			{
 				if (prop.CanRead)
 				{
-					Object val = (Object) prop.GetValue(obj, null);
+					Object val = prop.GetValue(obj, null);
 					string valS = null;
 					if (val != null)
 					{
@@ -536,7 +536,7 @@ namespace Cas.AppSync
 			int tanOut = 0;
             lastHwnd = hWnd;
 			string errorText = "";
-			tanOut = requestTANWorker2(null, channelId, companyId, out errorText);
+			tanOut = requestTANWorker(null, channelId, companyId, out errorText);
 			if (tanOut == 0 && hWnd != IntPtr.Zero)
 			{
 				Message(hWnd, "Fehler: " + errorText);			
@@ -558,13 +558,13 @@ namespace Cas.AppSync
 			[MarshalAs(UnmanagedType.LPWStr)] string companyId,
 			[MarshalAs(UnmanagedType.BStr)] out string errorText)
 		{
-			var result = requestTANWorker2(deviceIdDesktop, channel, companyId, out errorText);
+			var result = requestTANWorker(deviceIdDesktop, channel, companyId, out errorText);
 			if (result == 0)
 				errorText = "RequestTAN3: " + errorText;
 			return result;
 		}
 
-		private static int requestTANWorker2(string deviceIdDesktopA, string channelA, string companyId, out string errorText)
+		private static int requestTANWorker(string deviceIdDesktopA, string channelA, string companyId, out string errorText)
 		{
 			try
 			{
