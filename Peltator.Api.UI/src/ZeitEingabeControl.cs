@@ -268,8 +268,7 @@ namespace Peltator.Api.UI
         /// </summary>
         private void buttonHoch_Click(object sender, System.EventArgs e)
         {
-            UInt16 value = 0;
-            value = Convert.ToUInt16(this.lastfocused.Text);
+            UInt16 value = Convert.ToUInt16(this.lastfocused.Text);
             if (this.lastfocused == this.textBoxMinuten)
             {
                 if (value < 59)
@@ -289,8 +288,7 @@ namespace Peltator.Api.UI
         /// </summary>
         private void buttonRunter_Click(object sender, System.EventArgs e)
         {
-            UInt16 value = 0;
-            value = Convert.ToUInt16(this.lastfocused.Text);
+            UInt16 value = Convert.ToUInt16(this.lastfocused.Text);
             if (this.lastfocused == this.textBoxMinuten)
             {
                 if (value > 0)
@@ -340,22 +338,16 @@ namespace Peltator.Api.UI
         /// </summary>
         private void SekundenInStundenMinuten(int sekunden, out int stunden, out int minuten)
         {
-            int minutenformatiert = 0;
-            int stundenformatiert = 0;
-
-            int helligkeitRaw = sekunden;
-            helligkeitRaw /= 60;
-            helligkeitRaw /= 60;
-            stundenformatiert = helligkeitRaw;
-            int helligkeit = sekunden;
-            helligkeitRaw *= 60;
-            helligkeitRaw *= 60;
-            helligkeit -= helligkeitRaw;
-            helligkeit /= 60;
-            minutenformatiert = helligkeit;
-
-            stunden = stundenformatiert;
-            minuten = minutenformatiert;
+            int stundenAnteil = sekunden;
+            stundenAnteil /= 60;
+            stundenAnteil /= 60;
+            stunden = stundenAnteil;
+            int minutenAnteil = sekunden;
+            stundenAnteil *= 60;
+            stundenAnteil *= 60;
+            minutenAnteil -= stundenAnteil;
+            minutenAnteil /= 60;
+            minuten = minutenAnteil;
         }
 
         #endregion
