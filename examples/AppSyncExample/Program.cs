@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 // Usage: AppSyncExample.exe <dispatcher url> <file to upload> [download folder]
 class Program : CasAppSync
 {
-    const string Channel = "example";
+    const string ExampleChannel = "example";
 
     static void Main(string[] args)
     {
@@ -22,24 +22,24 @@ class Program : CasAppSync
 
         CasAppSync.InitDll("DSN=example");
         CasAppSync.setUrl(url);
-        int tan = CasAppSync.RequestTAN3(null, Channel, "1234567", out err);
+        int tan = CasAppSync.RequestTAN3(null, ExampleChannel, "1234567", out err);
         Console.WriteLine("RequestTAN3: {0} {1}", tan, err);
 
         // The phone enters the TAN.
-        var phone = DispatcherClient.CreateForPairing(url, new NetworkCredential("phone", "phone"), Channel);
+        var phone = DispatcherClient.CreateForPairing(url, new NetworkCredential("phone", "phone"), ExampleChannel);
         Pairing pairing = phone.RequestPairing(tan, false);
         phone.CommitPairing(tan, false);
         Console.WriteLine("GetPairingStatus2: {0} {1}", CasAppSync.GetPairingStatus2(out err), err);
 
         string auth;
         Console.WriteLine("GetAuth2: {0} {1}", CasAppSync.GetAuth2(out auth), auth);
-        CasAppSync.SetAuthParam2(Channel, auth);
+        CasAppSync.SetAuthParam2(ExampleChannel, auth);
         Console.WriteLine("desktop {0}, phone {1}", CasAppSync.DeviceIdDesktop, CasAppSync.DeviceIdMobil);
 
         Console.WriteLine("UploadFile: {0} {1}", CasAppSync.UploadFile("Datei", file, out err), err);
 
         // The phone sends a documentation to the desktop.
-        var toDesktop = DispatcherClient.CreateForContent(url, new NetworkCredential(pairing.InitiandId.ToString(), pairing.Password), Channel, pairing.InitiatorId);
+        var toDesktop = DispatcherClient.CreateForContent(url, new NetworkCredential(pairing.InitiandId.ToString(), pairing.Password), ExampleChannel, pairing.InitiatorId);
         toDesktop.UploadString("TierDokumentationBase", JsonConvert.SerializeObject(new TierDokumentationBase { TierId = 42, Zeitpunkt = DateTime.Today }));
 
         Console.WriteLine("QueryDataQueue: {0} {1}", CasAppSync.QueryDataQueue("*", out err), err);
