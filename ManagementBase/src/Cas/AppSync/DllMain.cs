@@ -252,8 +252,7 @@ namespace Cas.AppSync
 			string folderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			string assemblyPath = Path.Combine(folderPath, new AssemblyName(args.Name).Name + ".dll");
 			if (!File.Exists(assemblyPath)) return null;
-			Assembly assembly = Assembly.LoadFrom(assemblyPath);
-			return assembly;
+			return Assembly.LoadFrom(assemblyPath);
 		}
 
         /// <summary>
@@ -501,7 +500,7 @@ namespace Cas.AppSync
 
 			try
 			{
-				var result = -10; 
+				int result;
 				pairingClient = CreateForPairing(channel);
 				Guid id = pairingClient.ReceiveInitialPairingDevice(companyId);
 				if (id == Guid.Empty)
@@ -533,10 +532,9 @@ namespace Cas.AppSync
             [MarshalAs(UnmanagedType.LPWStr)] string companyId,
             [MarshalAs(UnmanagedType.LPWStr)] string channelId)
 		{		
-			int tanOut = 0;
             lastHwnd = hWnd;
-			string errorText = "";
-			tanOut = requestTANWorker(null, channelId, companyId, out errorText);
+			string errorText;
+			int tanOut = requestTANWorker(null, channelId, companyId, out errorText);
 			if (tanOut == 0 && hWnd != IntPtr.Zero)
 			{
 				Message(hWnd, "Fehler: " + errorText);			
@@ -607,7 +605,7 @@ namespace Cas.AppSync
 		///</returns>
 		public static int GetPairingStatus()
 		{
-			string errorText = "";
+			string errorText;
 			var result = getPairingStatusWorker(out errorText);
 			if (result < 0 && lastHwnd != IntPtr.Zero)
 			{
