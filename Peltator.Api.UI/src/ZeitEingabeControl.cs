@@ -182,8 +182,8 @@ namespace Peltator.Api.UI
         /// </summary>
         public ZeitEingabeControl(System.Windows.Forms.Label bezug , System.Windows.Forms.Form bezugsform , int sekunden)
         {
-            int minuten = 0;
-            int stunden = 0;
+            int minuten;
+            int stunden;
             parentform = bezugsform;
             bezugsLabel = bezug;
             InitializeComponent();
@@ -195,8 +195,8 @@ namespace Peltator.Api.UI
         }
         public ZeitEingabeControl(System.Windows.Forms.TextBox bezug, System.Windows.Forms.Form bezugsform, int sekunden)
         {
-            int minuten = 0;
-            int stunden = 0;
+            int minuten;
+            int stunden;
             parentform = bezugsform;
             bezugsTBox  = bezug;
             InitializeComponent();
@@ -228,8 +228,8 @@ namespace Peltator.Api.UI
         }
         public ZeitEingabeControl(System.Windows.Forms.Form bezugsform, int sekunden)
         {
-            int minuten = 0;
-            int stunden = 0;
+            int minuten;
+            int stunden;
             parentform = bezugsform;
             InitializeComponent();
             textBoxStunden.Focus();
@@ -257,8 +257,7 @@ namespace Peltator.Api.UI
         /// </summary>
         public int GetTime()
         {
-            int time = Convert.ToInt32(textBoxStunden.Text) * 3600 + Convert.ToInt32(textBoxMinuten.Text) * 60;
-            return time;
+            return Convert.ToInt32(textBoxStunden.Text) * 3600 + Convert.ToInt32(textBoxMinuten.Text) * 60;
         }
         #endregion
 
@@ -324,9 +323,8 @@ namespace Peltator.Api.UI
         /// </summary>
         private void ZeitFormatieren(int sekunden, out string zeitString)
         {
-            zeitString = "";
-            int stunden = 0;
-            int minuten = 0;
+            int stunden;
+            int minuten;
             SekundenInStundenMinuten(sekunden, out stunden, out minuten);
             zeitString = stunden.ToString("00");
             zeitString += ":";
